@@ -20,7 +20,6 @@ public class RoundTests
 	static void Wait(float seconds) => Engine.Run(seconds);
 	static void Hit(string name) => game.StartCoroutine(game.bonus(GameObject.Find(name)));
 	static void Tap(string name) => EasyTouch.On_TouchDown?.Invoke(new Gesture { pickObject = GameObject.Find(name), position = new Vector2(100, 0) });
-	static Vector3 Position(string name) => GameObject.Find(name).transform.position;
 
 	// The result screen is ready 62.5 s after the round's first frame.
 	static void PlayToResult(){
@@ -169,7 +168,7 @@ public class RoundTests
 		Assert.Null(GameObject.Find("Fleche(Clone)"));
 		Wait(.1f);
 		var arrow = GameObject.Find("Fleche(Clone)");
-		Assert.Equal(Position("ShootPos"), arrow.transform.position);
+		Assert.Equal(game.ShootPos.transform.position, arrow.transform.position);
 		Assert.Equal(Quaternion.LookRotation(target.transform.position), arrow.transform.rotation);
 		Assert.Same(target.transform, game.vise.solver.target);
 
