@@ -23,11 +23,8 @@ namespace UnityEngine
 		public static void Destroy(Object target){
 			var o = (GameObject)target;
 			Engine.scene.Remove(o);
-			Engine.coroutines.RemoveAll(r => r.owner.gameObject == o);
-			foreach (var c in o.components){
-				if (o.activeSelf) c.Send("OnDisable");
-				c.Send("OnDestroy");
-			}
+			o.SetActive(false);
+			foreach (var c in o.components) c.Send("OnDestroy");
 		}
 
 		public static void DontDestroyOnLoad(Object target){
