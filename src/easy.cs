@@ -144,7 +144,7 @@ public class easy : MonoBehaviour
 			yield return new WaitForSeconds(.1f);
 			if (canshoot){
 				Debug.Log("TRUE");
-				Quaternion rot = Quaternion.LookRotation(Target.transform.position);
+				Quaternion rot = Quaternion.LookRotation(Target.transform.position - ShootPos.transform.position);
 				GameObject Obj = Instantiate(Fleche,ShootPos.transform.position,rot) as GameObject;
 			}else{
 				Debug.Log("FALSE");

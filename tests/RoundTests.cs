@@ -169,7 +169,7 @@ public class RoundTests
 		Wait(.1f);
 		var arrow = GameObject.Find("Fleche(Clone)");
 		Assert.Equal(game.ShootPos.transform.position, arrow.transform.position);
-		Assert.Equal(Quaternion.LookRotation(target.transform.position), arrow.transform.rotation);
+		Assert.Equal(Quaternion.LookRotation(target.transform.position - game.ShootPos.transform.position), arrow.transform.rotation);
 		Assert.Same(target.transform, game.vise.solver.target);
 
 		game.canshoot = false;
