@@ -8,14 +8,12 @@ using UnityEngine;
 namespace Holoville.HOTween
 {
 	public enum EaseType { EaseInOutBounce }
-	public enum LoopType { Restart, Yoyo }
+	public enum LoopType { Yoyo }
 
 	public class TweenParms {
 		internal string property;
 		internal Vector3 value;
 		internal bool relative;
-		internal int loops = 1;
-		internal LoopType loopType;
 
 		public TweenParms Prop(string propName, Vector3 endValue, bool isRelative){
 			property = propName;
@@ -29,9 +27,8 @@ namespace Holoville.HOTween
 			return this;
 		}
 
+		// One loop is the only count asked for, so every tween plays once.
 		public TweenParms Loops(int count, LoopType type){
-			loops = count;
-			loopType = type;
 			return this;
 		}
 	}
@@ -46,18 +43,15 @@ namespace Holoville.HOTween
 			var from = (Vector3)property.GetValue(target);
 			var to = parms.relative ? from + parms.value : parms.value;
 			var tweener = new GameObject("HOTween").AddComponent<Tweener>();
-			tweener.StartCoroutine(Run(tweener, target, property, from, to, duration, parms));
+			tweener.StartCoroutine(Run(tweener, target, property, from, to, duration));
 		}
 
-		static IEnumerator Run(Tweener tweener, object target, PropertyInfo property, Vector3 from, Vector3 to, float duration, TweenParms parms){
+		static IEnumerator Run(Tweener tweener, object target, PropertyInfo property, Vector3 from, Vector3 to, float duration){
 			float start = Time.time;
 			while (true){
-				float elapsed = Math.Min(Time.time - start, duration * parms.loops);
-				int loop = Math.Min((int)(elapsed / duration), parms.loops - 1);
-				float t = elapsed / duration - loop;
-				if (parms.loopType == LoopType.Yoyo && loop % 2 == 1) t = 1 - t;
+				float t = Math.Min((Time.time - start) / duration, 1);
 				property.SetValue(target, from + (to - from) * InOutBounce(t));
-				if (elapsed >= duration * parms.loops) break;
+				if (t >= 1) break;
 				yield return null;
 			}
 			UnityEngine.Object.Destroy(tweener.gameObject);

@@ -287,8 +287,8 @@ namespace UnityEngine
 	}
 
 	public class BoxCollider : Component {
-		public Vector3 center, size;
-		public Bounds bounds => new Bounds { min = transform.position + center - size * .5f, max = transform.position + center + size * .5f };
+		public Vector3 size;
+		public Bounds bounds => new Bounds { min = transform.position - size * .5f, max = transform.position + size * .5f };
 	}
 
 	public class AudioClip : Object {
