@@ -145,14 +145,13 @@ public class easy : MonoBehaviour
 			if (canshoot){
 				Debug.Log("TRUE");
 				Quaternion rot = Quaternion.LookRotation(Target.transform.position - ShootPos.transform.position);
-				GameObject Obj = Instantiate(Fleche,ShootPos.transform.position,rot) as GameObject;
+				Instantiate(Fleche,ShootPos.transform.position,rot);
 			}else{
 				Debug.Log("FALSE");
 				Target = basic_Target;
 				vise.solver.target = Target.transform;
 				prop.target = Target.transform;
-				Quaternion rot = Quaternion.LookRotation(Target.transform.position);
-				GameObject Obj = Instantiate(Fleche,ShootPos.transform.position,ShootPos.transform.rotation) as GameObject;
+				Instantiate(Fleche,ShootPos.transform.position,ShootPos.transform.rotation);
 
 			}
 			yield return new WaitForSeconds(.5f);
@@ -173,7 +172,6 @@ public class easy : MonoBehaviour
 	
 	void fall(){
 		TweenParms parms = new TweenParms();
-		Vector3 pos = transform.localPosition;
 		// The final argument makes the offset relative, so the transform moves 1.3 units down from
 		// wherever it currently is.
 		parms.Prop("position", new Vector3(0,-1.3f, 0), true);

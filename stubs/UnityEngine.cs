@@ -277,8 +277,6 @@ namespace UnityEngine
 
 	public class Transform : Component {
 		public Vector3 position { get; set; }
-		// No parents in this stand-in, so local is world.
-		public Vector3 localPosition => position;
 		public Quaternion rotation { get; set; } = Quaternion.identity;
 	}
 
