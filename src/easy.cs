@@ -731,14 +731,14 @@ public class easy : MonoBehaviour
 	/// </summary>
 	public GameObject proche(GameObject[] arrayPlayers, Vector3 pos){
 		GameObject closest= null;
-		float closestDistanceSqr = 1000;
+		float closestDistance = 1000;
 		
 		foreach (GameObject potentialTarget in arrayPlayers) {
 
 			float distance = Vector3.Distance(potentialTarget.transform.position,pos);
-			if (distance < closestDistanceSqr) 
+			if (distance < closestDistance) 
 			{
-				closestDistanceSqr = distance;
+				closestDistance = distance;
 				closest = potentialTarget;
 			}
 			
@@ -751,12 +751,11 @@ public class easy : MonoBehaviour
 	/// always 0, whatever the area's own height.
 	/// </summary>
 	public Vector3 randompos(GameObject area){
-		float blx = area.GetComponent<BoxCollider>().bounds.min.x;		float brx = area.GetComponent<BoxCollider>().bounds.max.x;
-		float bly = area.GetComponent<BoxCollider>().bounds.min.z;		float bry = area.GetComponent<BoxCollider>().bounds.max.z;
-		float dox = Random.Range(blx,brx);
-		float doy = Random.Range(bly,bry);
-		Vector3 p= new Vector3(dox,0,doy);
-		return p;
+		float minX = area.GetComponent<BoxCollider>().bounds.min.x;		float maxX = area.GetComponent<BoxCollider>().bounds.max.x;
+		float minZ = area.GetComponent<BoxCollider>().bounds.min.z;		float maxZ = area.GetComponent<BoxCollider>().bounds.max.z;
+		float x = Random.Range(minX,maxX);
+		float z = Random.Range(minZ,maxZ);
+		return new Vector3(x,0,z);
 	}
 	#endregion
 	
